@@ -56,7 +56,7 @@ public class GM : MonoBehaviour {
 	/// Only save writes the best time; the death screen and menu change longestTime in memory
 	/// alone.
 	/// </summary>
-	public void save(){
+	public static void save(){
 		PlayerPrefs.SetInt("best_time",longestTime);
 	}
 	
@@ -74,6 +74,7 @@ public class GM : MonoBehaviour {
 			playerEnabled=false;
 	}
 	public static  void exit(){
+		save();
 		PlayerPrefs.Save();
 		Application.Quit();
 	}

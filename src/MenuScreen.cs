@@ -26,7 +26,7 @@ public class MenuScreen : SimpleGUI {
 			GUIManager.setScreen(new MenuScreen());
 		}
 		if(id==2){
-			Application.Quit();
+			GM.exit();
 		}
 	}
 }
