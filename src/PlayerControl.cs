@@ -15,6 +15,7 @@ public class PlayerControl : MonoBehaviour {
 	float dnaTime;
 	// Use this for initialization
 	void Start () {
+		heath=maxHeath;
 		fireTime=fireDelay/frLVL;
 	}
 	
@@ -22,6 +23,7 @@ public class PlayerControl : MonoBehaviour {
 		speedLVL=1;
 		dmgLVL=1;
 		frLVL=1;
+		heath=maxHeath;
 		transform.position=new Vector3(0,0,0);
 	}
 	void FixedUpdate () {
