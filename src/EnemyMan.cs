@@ -12,9 +12,8 @@ public class EnemyMan : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		// Subtracting a negative delta is the same as adding it.
-		timeCount-=-Time.deltaTime;
-		evolveCount-=-Time.deltaTime;
+		timeCount+=Time.deltaTime;
+		evolveCount+=Time.deltaTime;
 		if(timeCount>spawnDelay){
 			timeCount=0;
 			spawn();
@@ -64,8 +63,8 @@ public class EnemyMan : MonoBehaviour {
 	public void reset(){
 		evolveDelay=20;
 		spawnDelay=3;
-		// The first spawn comes 10 seconds of game time after a reset, because the spawn timer
-		// starts at 20-10.
+		// The spawn timer starts at 20-10, already past spawnDelay, so the first spawn comes on
+		// the next step.
 		timeCount=evolveDelay-10;
 		EnemyScript.maxHeath=10;
 		EnemyScript.speedLVL=1;
