@@ -74,14 +74,14 @@ public class PlayerControl : MonoBehaviour {
 					// screen-space atan2 into a Y-axis rotation.
 					rotation=(int)(Mathf.Atan2(
 					Input.mousePosition.y-scaleWorldYToScreenY(transform.position.z),
-					Input.mousePosition.x-scaleWorldXToScreenX(transform.position.x))*(-57.29578f));
+					Input.mousePosition.x-scaleWorldXToScreenX(transform.position.x))*-Mathf.Rad2Deg);
 					GameObject go = (GameObject)Instantiate(bullet);
 					go.SendMessage("makeDestructible");
 					go.transform.position=transform.position;
 					go.transform.Rotate(0,rotation,0);
 					// Damage is 5 per level, so level 1 bullets do 5 against enemies starting at
 					// 10 health.
-					go.SendMessage("setDamage",0+dmgLVL*5);
+					go.SendMessage("setDamage",dmgLVL*5);
 					go.rigidbody.AddRelativeForce(new Vector3(400,0,0));
 				}
 			}
