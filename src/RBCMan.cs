@@ -31,7 +31,7 @@ public class RBCMan : MonoBehaviour {
 			for(int y =0;y<height;y++){
 				GameObject go = (GameObject)Instantiate(rbc);
 				go.transform.parent=transform;
-				go.transform.position=new Vector3((float)x-width/2,0,(float)y-height/2);
+				go.transform.position=new Vector3(x-width/2,0,y-height/2);
 			}
 		}
 		

@@ -19,7 +19,7 @@ public abstract class SimpleGUI{
 		GUI.Box(new Rect(Screen.width/2-160,yOffset,320,60+(buttons.Count*40)),title);
 		for(int i=0;i<buttons.Count;i++){
 			if(GUI.Button(new Rect(Screen.width/2-150,
-				+60+i*40+yOffset,300,30),buttons[i])){
+				60+i*40+yOffset,300,30),buttons[i])){
 				onClick (i);
 			}
 		}
