@@ -46,17 +46,17 @@ public class EnemyMan : MonoBehaviour {
 		GameObject go = (GameObject)Instantiate(enemy);
 		go.transform.parent=transform;
 		float x=0;
-		float y=0;
+		float z=0;
 		// Half the spawns go on a left or right edge at a random z, the other half on a top or
 		// bottom edge at a random x, always on the arena border.
 		if(Random.value>0.5f){
 			x=Random.value>0.5f?-38:38;
-			y=Random.value*46-23;
+			z=Random.value*46-23;
 		}else{
-			y=Random.value>0.5f?-23:23;
+			z=Random.value>0.5f?-23:23;
 			x=Random.value*76-38;
 		}
-		go.transform.position=new Vector3(x,0,y);
+		go.transform.position=new Vector3(x,0,z);
 		go.SendMessage("enableAI");
 	}
 

@@ -3,7 +3,7 @@ using UnityEngine;
 public class EnemyScript : MonoBehaviour {
 	public GameObject dna;
 	float xV;
-	float yV;
+	float zV;
 	int changeDirTime;
 	float timeCount;
 	int heath;
@@ -33,7 +33,7 @@ public class EnemyScript : MonoBehaviour {
 				timeCount=0;
 			
 				xV=xV+Random.value*4-2;
-				yV=yV+Random.value*4-2;
+				zV=zV+Random.value*4-2;
 			}
 			// Velocity is flipped while outside the bounds, not clamped, so an enemy may sit just
 			// past the edge for several frames.
@@ -41,7 +41,7 @@ public class EnemyScript : MonoBehaviour {
 				xV=-xV;
 			}
 			if(transform.position.z>23||transform.position.z<-23){
-				yV=-yV;
+				zV=-zV;
 			}
 			
 			if(xV>xVMax){
@@ -50,13 +50,13 @@ public class EnemyScript : MonoBehaviour {
 			if(xV<-xVMax){
 				xV=-xVMax;
 			}
-			if(yV>zVMax){
-				yV=zVMax;
+			if(zV>zVMax){
+				zV=zVMax;
 			}
-			if(yV<-zVMax){
-				yV=-zVMax;
+			if(zV<-zVMax){
+				zV=-zVMax;
 			}
-			transform.Translate(xV*Time.deltaTime*speedMul,0,yV*Time.deltaTime*speedMul);
+			transform.Translate(xV*Time.deltaTime*speedMul,0,zV*Time.deltaTime*speedMul);
 		}
 	
 	}

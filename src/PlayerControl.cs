@@ -73,7 +73,7 @@ public class PlayerControl : MonoBehaviour {
 					// Maps the mouse to the aim angle in degrees; the negative factor turns
 					// screen-space atan2 into a Y-axis rotation.
 					rotation=(int)(Mathf.Atan2(
-					Input.mousePosition.y-scaleWorldYToScreenY(transform.position.z),
+					Input.mousePosition.y-scaleWorldZToScreenY(transform.position.z),
 					Input.mousePosition.x-scaleWorldXToScreenX(transform.position.x))*-Mathf.Rad2Deg);
 					GameObject go = (GameObject)Instantiate(bullet);
 					go.SendMessage("makeDestructible");
@@ -116,9 +116,9 @@ public class PlayerControl : MonoBehaviour {
 		worldX+=38+3;
 		return (int)(worldX*scaleW);
 	}
-	int scaleWorldYToScreenY(float worldY){
-		float scaleW=Screen.height/(23+23.0f);
-		worldY+=23;
-		return (int)(worldY*scaleW);
+	int scaleWorldZToScreenY(float worldZ){
+		float scaleH=Screen.height/(23+23.0f);
+		worldZ+=23;
+		return (int)(worldZ*scaleH);
 	}
 }

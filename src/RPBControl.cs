@@ -7,7 +7,7 @@ public class RPBControl : MonoBehaviour {
 	public float xVMax;
 	public float zVMax;
 	float xV;
-	float yV;
+	float zV;
 	int changeDirTime;
 	float timeCount;
 	bool infected=false;
@@ -23,7 +23,7 @@ public class RPBControl : MonoBehaviour {
 			changeDirTime=(int)(Random.value+60);
 			timeCount=0;
 			
-			yV=yV+Random.value*2-1;
+			zV=zV+Random.value*2-1;
 			xV=xV+Random.value*2-1;
 		}
 		// Cells bounce off the bounds the same way enemies do, and also bounce off walls through
@@ -32,7 +32,7 @@ public class RPBControl : MonoBehaviour {
 			xV=-xV;
 		}
 		if(transform.position.z>23||transform.position.z<-23){
-			yV=-yV;
+			zV=-zV;
 		}
 		if(xV>xVMax){
 			xV=xVMax;
@@ -40,20 +40,20 @@ public class RPBControl : MonoBehaviour {
 		if(xV<-xVMax){
 			xV=-xVMax;
 		}
-		if(yV>zVMax){
-			yV=zVMax;
+		if(zV>zVMax){
+			zV=zVMax;
 		}
-		if(yV<-zVMax){
-			yV=-zVMax;
+		if(zV<-zVMax){
+			zV=-zVMax;
 		}
-		transform.Translate(xV*Time.deltaTime,0,yV*Time.deltaTime);
+		transform.Translate(xV*Time.deltaTime,0,zV*Time.deltaTime);
 	
 	}
 	
 	void OnTriggerEnter(Collider col){
 		if(col.gameObject.tag=="wall"){
 			xV=-xV;
-			yV=-yV;
+			zV=-zV;
 		}
 	
 	
