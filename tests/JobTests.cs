@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test for each job in shared/JOBS.md.
+// One test for each job the game offers.
 public class JobTests : Game {
 	[Fact]
 	public void intro_tells_the_story_next_loads_main_and_exit_quits(){
